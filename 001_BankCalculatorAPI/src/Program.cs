@@ -92,6 +92,7 @@ internal class Program
         }, ServiceLifetime.Scoped);
 
         builder.Services.Configure<Security>(builder.Configuration.GetSection("Security"));
+        builder.Services.Configure<MailServer>(builder.Configuration.GetSection("MailServer"));
         builder.Services.AddHttpContextAccessor();
         builder.Services.AddTransient<DataSeeder>();
         builder.Services.AddScoped<IUnitOfWork, UnitOfWork>();

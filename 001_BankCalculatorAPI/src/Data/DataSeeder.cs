@@ -61,10 +61,9 @@ namespace BankCalculator.API.Data
 
         private static List<TEntityType> GetData<TEntityType>(string file) where TEntityType : class
         {
-            // The path is built with backslashes, so it resolves only where that is the directory
-            // separator.
+            // Path.Combine puts the platform's own directory separator between the parts.
             var fileName = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location)!,
-                $"Data\\Files\\{file}");
+                "Data", "Files", file);
             using var sr = new StreamReader(fileName);
             var json = sr.ReadToEnd();
 

@@ -8,10 +8,15 @@ namespace BankCalculator.API.Common.Settings
     /// </summary>
     public class Configuration
     {
+        /// <summary>
+        /// Serilog's own section, kept as read so that SaveChanges writes it back unchanged.
+        /// </summary>
+        public object Serilog { get; set; }
         public Logging Logging { get; set; }
         public string AllowedHosts { get; set; }
         public Connectionstrings ConnectionStrings { get; set; }
         public Security Security { get; set; }
+        public MailServer MailServer { get; set; }
         public DecisionAnalysis DecisionAnalysis { get; set; }
         /// <summary>
         /// When this is true, the database connection string is presumably not needed.
@@ -39,12 +44,22 @@ namespace BankCalculator.API.Common.Settings
 
     public class Connectionstrings
     {
-        public string DevConnection { get; set; }
+        public string Dev { get; set; }
     }
 
     public class Security
     {
         public string Secret { get; set; }
+    }
+
+    /// <summary>
+    /// The SMTP server that password reset e-mails are sent through.
+    /// </summary>
+    public class MailServer
+    {
+        public string Host { get; set; }
+        public int Port { get; set; }
+        public bool EnableSsl { get; set; }
     }
 
 }

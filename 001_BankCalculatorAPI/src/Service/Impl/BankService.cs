@@ -79,8 +79,7 @@ namespace BankCalculator.API.Service.Impl
         }
 
         /// <summary>
-        /// Only these five fields are copied, and the id is taken from the argument. Other
-        /// properties of the stored bank stay as they were.
+        /// Every field but the id is copied, and the id is taken from the argument.
         /// </summary>
         public Response<Bank> Update(int id, Bank bank)
         {
@@ -97,6 +96,7 @@ namespace BankCalculator.API.Service.Impl
                 existingBank.NetProfitInBillions = bank.NetProfitInBillions;
                 existingBank.OperatingSince = bank.OperatingSince;
                 existingBank.NumberOfAtms = bank.NumberOfAtms;
+                existingBank.BalanceSheetInBillions = bank.BalanceSheetInBillions;
                 _unitOfWork.BankRepository.Modify(existingBank);
                 _unitOfWork.Complete();
                 return new Response<Bank>(existingBank);

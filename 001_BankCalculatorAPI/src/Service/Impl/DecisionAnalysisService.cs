@@ -5,7 +5,6 @@ using BankCalculator.API.Domain;
 using BankCalculator.API.Service.Communication;
 using BankCalculator.API.Service.Interface;
 using BankCalculator.API.UnitOfWork;
-using BankCalculator.API.ViewModels;
 using BankCalculator.Shared.DTOs.BankAccount;
 using BankCalculator.Shared.DTOs.BankAccount.BankAccountEvaluation;
 using DecisionMakingSystem.DesicionMakingMethods;
@@ -72,7 +71,7 @@ namespace BankCalculator.API.Service.Impl
         {
             switch (acceptableBankAccountType)
             {
-                case AcceptableBankAccountType.Any:
+                case AcceptableBankAccountType.All:
                     return _unitOfWork.BankAccountRepository.GetAll().ToList();
                 case AcceptableBankAccountType.Current:
                     return _unitOfWork.BankAccountRepository.GetByBankAccountType(BankAccountType.Current);

@@ -3,7 +3,6 @@ using BankCalculator.API.Service.Communication;
 using BankCalculator.API.Service.Interface;
 using BankCalculator.API.UnitOfWork;
 using BankCalculator.API.Common;
-using BankCalculator.API.ViewModels.AuthenticationObjects;
 using System;
 using BankCalculator.API.Common.Authorization;
 using BankCalculator.API.Common.Settings;
@@ -24,11 +23,13 @@ namespace BankCalculator.API.Service.Impl
         private readonly IUnitOfWork _unitOfWork;
         private readonly IHttpContextAccessor _httpContextAccessor;
         private readonly Security _securitySettings;
+        private readonly MailServer _mailServerSettings;
 
-        public UserService(IUnitOfWork unitOfWork, IOptions<Security> settings, IHttpContextAccessor httpContextAccessor)
+        public UserService(IUnitOfWork unitOfWork, IOptions<Security> settings, IOptions<MailServer> mailServerSettings, IHttpContextAccessor httpContextAccessor)
         {
             _unitOfWork = unitOfWork;
             _securitySettings = settings.Value;
+            _mailServerSettings = mailServerSettings.Value;
             _httpContextAccessor = httpContextAccessor;
         }
 
@@ -108,9 +109,9 @@ namespace BankCalculator.API.Service.Impl
             _unitOfWork.UserRepository.Modify(user);
             _unitOfWork.Complete();
 
-            using SmtpClient smtpClient = new SmtpClient("smtp.gmail.com", 587);
+            using SmtpClient smtpClient = new SmtpClient(_mailServerSettings.Host, _mailServerSettings.Port);
             smtpClient.Credentials = new NetworkCredential("mailer@calculator.example", "<SMTP_PASSWORD>");
-            smtpClient.EnableSsl = true;
+            smtpClient.EnableSsl = _mailServerSettings.EnableSsl;
 
             string baseUrl = GetBaseUrl();
 

@@ -10,6 +10,7 @@ using System.Net.Http.Json;
 
 namespace BankCalculator.Client.Pages;
 
+[Route("/")]
 [Route("/bank-accounts")]
 public class BankAccounts : ComponentBase
 {

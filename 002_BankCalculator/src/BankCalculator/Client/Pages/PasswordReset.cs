@@ -10,7 +10,6 @@ using BankCalculator.Client.Extensions;
 namespace BankCalculator.Client.Pages;
 
 [Route("/reset-password")]
-[Authorize]
 public partial class PasswordReset : ComponentBase
 {
     [Inject]

@@ -38,10 +38,11 @@ public class HttpService : IHttpService
     {
         if (_authService.Authorized)
         {
-            // An expired sign-in is not sent; the logout page tells the user why it ended.
+            // An expired sign-in is not sent; the logout page tells the user why it ended. The app
+            // is loaded anew there, as Radzen closes its dialogs when the location changes.
             if (_authService.TokenExpired)
             {
-                _navigationManager.NavigateTo("logout?reason=tokenExpired");
+                _navigationManager.NavigateTo("logout?reason=tokenExpired", forceLoad: true);
                 throw new InvalidOperationException("Platnost přihlášení vypršela.");
             }
             request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", _authService.JwtToken);

@@ -59,6 +59,29 @@ public class DecisionMethodTests
     }
 
     [Fact]
+    public void BasicVariant_CountsAValueEqualToAZeroIdealAsOne()
+    {
+        // Fee (a cost, ideal 0): A 0/0 counts as 1, B and C 0. Quality (ideal 8): A 0.5, B 1,
+        // C 0.25. Halved weights give A 0.75, B 0.5, C 0.125.
+        var fee = new Criterion("Poplatek", CriterionType.Cost, 0.5);
+        var quality = new Criterion("Kvalita", CriterionType.Benefit, 0.5);
+        var matrix = new VariantMatrix<string>();
+        matrix.AddCriteria(new[] { fee, quality });
+        foreach (var (name, feeValue, qualityValue) in new[] { ("A", 0, 4), ("B", 50, 8), ("C", 100, 2) })
+        {
+            var variant = new Variant<string>(name);
+            variant.AddCriterion(fee, feeValue);
+            variant.AddCriterion(quality, qualityValue);
+            matrix.AddVariant(variant);
+        }
+
+        var evaluations = new BasicVariantMethod<string>().Process(matrix).VariantEvaluations;
+
+        Assert.Equal(new[] { "A", "B", "C" }, evaluations.Select(e => e.Variant.Identifier));
+        Assert.Equal(new[] { 0.75, 0.5, 0.125 }, evaluations.Select(e => e.Evaluation));
+    }
+
+    [Fact]
     public void Order_GivesTiedVariantsTheSameRank()
     {
         var price = new Criterion("Cena", CriterionType.Cost, 1);

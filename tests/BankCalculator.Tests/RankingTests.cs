@@ -1,6 +1,7 @@
 using System.Net;
 using System.Net.Http.Json;
 using BankCalculator.Shared.DTOs;
+using BankCalculator.Shared.DTOs.Bank;
 using BankCalculator.Shared.DTOs.BankAccount;
 using BankCalculator.Shared.DTOs.BankAccount.BankAccountEvaluation;
 using DecisionMakingSystem.DesicionMakingMethods.Result;
@@ -75,6 +76,47 @@ public class RankingTests
 
         // The heaviest criterion decides first: Tom účet has the highest interest rate.
         Assert.Equal("Tom účet", ranked.Single(r => r.Rank == 1).BankAccount.Name);
+    }
+
+    [Fact]
+    public async Task RankBankAccounts_RanksByTheOtherBankFiguresWhenEveryBankSharesOne()
+    {
+        var client = await _api.SignedInClient();
+        var banks = await client.GetFromJsonAsync<List<BankDto>>("api/Bank", ApiFactory.Json);
+        var atms = banks.ToDictionary(b => b.Id, b => b.NumberOfAtms);
+        var accountIds = new List<int>();
+        try
+        {
+            foreach (var bank in banks)
+            {
+                bank.NumberOfAtms = 500;
+                (await client.PutAsJsonAsync($"api/Bank/{bank.Id}", bank)).EnsureSuccessStatusCode();
+            }
+            // Two accounts alike but for their banks; the larger, older bank is stored first.
+            foreach (var bankName in new[] { "Česká spořitelna", "Fio banka" })
+            {
+                var response = await client.PostAsJsonAsync("api/BankAccount", ApiFactory.NewAccount(banks.Single(b => b.Name == bankName).Id, bankName, "Běžný"));
+                accountIds.Add((await response.Content.ReadFromJsonAsync<BankAccountDetailDto>(ApiFactory.Json)).Id);
+            }
+            (await client.PostAsync("api/Settings/DecisionMethod/WeightedSumMethod", null)).EnsureSuccessStatusCode();
+
+            var ranked = await Rank(client, AcceptableBankAccountType.Current, new BankAccountCriteriaRatingsDto { BankReliabilityIndex = 10 });
+
+            var ranks = accountIds.Select(id => ranked.Single(r => r.BankAccount.Id == id).Rank).ToList();
+            Assert.True(ranks[0] < ranks[1], $"Česká spořitelna {ranks[0]}, Fio banka {ranks[1]}");
+        }
+        finally
+        {
+            foreach (var bank in banks)
+            {
+                bank.NumberOfAtms = atms[bank.Id];
+                await client.PutAsJsonAsync($"api/Bank/{bank.Id}", bank);
+            }
+            foreach (var id in accountIds)
+            {
+                await client.DeleteAsync($"api/BankAccount/{id}");
+            }
+        }
     }
 
     [Theory]

@@ -51,8 +51,8 @@ namespace DecisionMakingSystem.DesicionMakingMethods
                         idealVariantCriterionValue = variant.GetCriterionValue(criterion);
                     }
 
-                    // A value of zero in the denominator yields Infinity or NaN.
-                    var calculatedCriterionValue = Math.Round(currentVariantCriterionValue / idealVariantCriterionValue, 5);
+                    // A value equal to the ideal counts as 1, also where the ideal is zero.
+                    var calculatedCriterionValue = currentVariantCriterionValue == idealVariantCriterionValue ? 1 : Math.Round(currentVariantCriterionValue / idealVariantCriterionValue, 5);
                     matrixCopy.SetCriterionValue(variant, criterion, calculatedCriterionValue);
                     summation += calculatedCriterionValue * criterion.Weight;
                 }

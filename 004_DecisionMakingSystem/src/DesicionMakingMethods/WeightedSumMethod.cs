@@ -34,7 +34,7 @@ public class WeightedSumMethod<TVariantIdentifier> : DecisionMethodBase<TVariant
                 double tmp = variant.GetCriterionValue(criterion) - bazalVariant.GetCriterionValue(criterion);
                 double tmp2 = idealVariant.GetCriterionValue(criterion) - bazalVariant.GetCriterionValue(criterion);
                 // Example: bazal 2, ideal 10, value 6 gives r = 0.5. If the ideal equals the
-                // bazal, this divides by zero.
+                // bazal, this divides by zero; callers remove such criteria first.
                 double r = tmp / tmp2;
 
                 // Only the clone stores r; the clone is never returned.

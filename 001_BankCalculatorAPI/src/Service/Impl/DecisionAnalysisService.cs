@@ -181,6 +181,8 @@ namespace BankCalculator.API.Service.Impl
             }
 
             //Process by weighted sum and return result - these are our bank reliability indexes
+            //Criteria equal for every bank are removed first, as the weighted sum would divide by zero on them
+            variantMatrix.RemoveUnsitisfiedCriteria();
             WeightedSumMethod<int> weightedSumMethod = new();
             List<RankedVariant<int>> result = weightedSumMethod.Process(variantMatrix).VariantEvaluations;
             

@@ -70,7 +70,7 @@ public class FrontEndTests : IDisposable
 
         page.FindAll("tbody td").First(cell => cell.TextContent.Contains("Osobní účet ČS pro studenty")).Click();
 
-        Assert.Equal("http://localhost/bank-account/2", Navigation.Uri);
+        page.WaitForAssertion(() => Assert.Equal("http://localhost/bank-account/2", Navigation.Uri), TimeSpan.FromSeconds(10));
     }
 
     [Fact]

@@ -124,6 +124,7 @@ public class DecisionMethodTests
         Assert.Equal(new[] { 0.2, 0.3, 0.5 }, scoring.CalculateWeights().Select(c => c.Weight));
         Assert.Throws<ArgumentOutOfRangeException>(() => scoring.AddCriterion(new Criterion("D", CriterionType.Cost), 11));
         Assert.Throws<ArgumentOutOfRangeException>(() => scoring.AddCriterion(new Criterion("E", CriterionType.Cost), 0));
+        Assert.Throws<ArgumentException>(() => scoring.AddCriterion(new Criterion("A", CriterionType.Cost), 4));
     }
 
     [Fact]
@@ -139,5 +140,28 @@ public class DecisionMethodTests
 
         Assert.Equal(0.8, weights["Důležité"], 10);
         Assert.Equal(0.2, weights["Méně důležité"], 10);
+
+        // A third criterion as important as the first: the ratios 4, 1 and 1/4 give the weights
+        // 4/9, 1/9 and 4/9.
+        saaty.AddCriterion(new Criterion("Také důležité", CriterionType.Benefit), 5);
+        weights = saaty.CalculateWeights().ToDictionary(c => c.Name, c => c.Weight);
+
+        Assert.Equal(4.0 / 9, weights["Důležité"], 10);
+        Assert.Equal(1.0 / 9, weights["Méně důležité"], 10);
+        Assert.Equal(4.0 / 9, weights["Také důležité"], 10);
+    }
+
+    [Fact]
+    public void VariantMatrix_ClonesCriteriaWithoutWeightAndRemovesItsOwnVariants()
+    {
+        var matrix = Matrix();
+        matrix.AddCriterion(new Criterion("Bez váhy", CriterionType.Benefit));
+
+        var clone = matrix.Clone();
+
+        Assert.Equal(matrix, clone);
+        Assert.Contains(clone.Variants.First(), matrix.Variants.ToHashSet());
+        Assert.True(matrix.RemoveVariants(matrix.Variants));
+        Assert.Equal(0, matrix.VariantsCount);
     }
 }

@@ -77,7 +77,7 @@ namespace DecisionMakingSystem.Model
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return StringComparer.CurrentCultureIgnoreCase.GetHashCode(this.Name);
         }
 
         /// <summary>
@@ -86,9 +86,8 @@ namespace DecisionMakingSystem.Model
         /// <returns>Returns instance of cloned criterion.</returns>
         public Criterion Clone()
         {
-            // Uses the checking constructor, so cloning a criterion whose weight is 0 or less
-            // throws.
-            return new Criterion(this.Name, this.CriterionType, this.Weight);
+            // The weight is copied as it is, so a criterion built without one (weight 0) clones too.
+            return new Criterion(this.Name, this.CriterionType) { Weight = this.Weight };
         }
     }
 }

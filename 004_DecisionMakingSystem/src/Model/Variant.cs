@@ -180,7 +180,7 @@ namespace DecisionMakingSystem.Model
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return HashCode.Combine(this.Identifier);
         }
 
         /// <summary>

@@ -169,7 +169,8 @@ namespace DecisionMakingSystem.Model
 
             // Keeps removing after a miss and returns false if any variant was not found.
             bool status = true;
-            foreach (var variant in variants)
+            // A copy is walked, so the matrix's own Variants may be passed.
+            foreach (var variant in variants.ToList())
             {
                 if (!RemoveVariant(variant))
                 {
@@ -411,7 +412,7 @@ namespace DecisionMakingSystem.Model
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return HashCode.Combine(this.VariantsCount, this.CriterionCount);
         }
     }
 }

@@ -86,8 +86,8 @@ namespace DecisionMakingSystem.WeightsCalculation
             for (var firstCriterionIndex = 0; firstCriterionIndex < this._criterionImportances.Count; firstCriterionIndex++)
             {
                 var firstCriterion = this._criterionImportances[firstCriterionIndex];
-                // Throws if the matrix has already been filled once.
-                this._matrix.Add(firstCriterion.Criterion, new Dictionary<Model.Criterion, double>());
+                // Replaces the row of an earlier fill, so the matrix can be filled again.
+                this._matrix[firstCriterion.Criterion] = new Dictionary<Model.Criterion, double>();
                 for (var secondCriterionIndex = 0; secondCriterionIndex < this._criterionImportances.Count; secondCriterionIndex++)
                 {
                     var secondCriterion = this._criterionImportances[secondCriterionIndex];

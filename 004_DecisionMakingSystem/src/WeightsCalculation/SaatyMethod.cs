@@ -37,7 +37,7 @@ namespace DecisionMakingSystem.WeightsCalculation
         /// <returns>Returns list of criterions with calculated weights.</returns>
         public List<Criterion> CalculateWeights()
         {
-            // The matrix is filled here, so a second call adds the same criteria again and throws.
+            // The matrix is filled anew on each call, so criteria added since count too.
             this._saatyMatrix.FillMatrix();
 
             var matrixRowSum = new Dictionary<Model.Criterion, double>();

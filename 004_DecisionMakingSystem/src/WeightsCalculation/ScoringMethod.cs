@@ -32,8 +32,7 @@ namespace DecisionMakingSystem.WeightsCalculation
             {
                 throw new ArgumentNullException(nameof(criterion));
             }
-            // Dictionary lookup relies on Equals and GetHashCode. Criterion hashes by reference,
-            // so a second instance with the same name may not be found.
+            // Dictionary lookup relies on Equals and GetHashCode, which both go by the name.
             if (this._criterionScores.ContainsKey(criterion))
             {
                 throw new ArgumentException($"Criterion '{criterion.Name}' was added already.", nameof(criterion));

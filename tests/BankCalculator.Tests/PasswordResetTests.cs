@@ -86,7 +86,7 @@ public class PasswordResetTests : IDisposable
         Assert.True((await sent.Content.ReadFromJsonAsync<SendPasswordResetEmailResponseDto>(ApiFactory.Json)).Sent);
         var mail = Assert.Single(Mails());
         Assert.Contains($"To: {email}", File.ReadAllText(mail));
-        var token = Regex.Match(Body(mail), @"http://localhost/reset-password\?token=([a-z0-9]{64})").Groups[1].Value;
+        var token = Regex.Match(Body(mail), @"http://127\.0\.0\.1:5000/reset-password\?token=([a-z0-9]{64})").Groups[1].Value;
         Assert.NotEmpty(token);
 
         var differing = await Reset(token, "Nové1", "Nové2");

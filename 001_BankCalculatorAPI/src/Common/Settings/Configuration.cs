@@ -60,6 +60,10 @@ namespace BankCalculator.API.Common.Settings
         public string Host { get; set; }
         public int Port { get; set; }
         public bool EnableSsl { get; set; }
+        /// <summary>
+        /// Host and port of the front end that the links in the e-mails point at.
+        /// </summary>
+        public string LinkHost { get; set; }
     }
 
 }

@@ -176,7 +176,8 @@ namespace BankCalculator.API.Service.Impl
         {
             var request = _httpContextAccessor.HttpContext.Request;
 
-            var host = request.Host.ToUriComponent();
+            // The host comes from the settings, as the request's Host header is the client's to choose.
+            var host = _mailServerSettings.LinkHost;
 
             var pathBase = request.PathBase.ToUriComponent();
 

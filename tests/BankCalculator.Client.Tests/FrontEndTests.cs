@@ -117,6 +117,11 @@ public class FrontEndTests : IDisposable
         await SignIn();
         var page = Open("/bank-account/create");
         page.WaitForAssertion(() => Assert.Contains("Založení nového účtu", page.Markup), TimeSpan.FromSeconds(10));
+        page.Find("input[name=BankAccountName]").Change("");
+        page.FindAll("a").First(a => a.TextContent.Contains("Poplatky za platby")).Click();
+        page.FindAll("button").Single(b => b.TextContent.Contains("Uložit")).Click();
+        Assert.Contains("Název účtu je povinný", page.Markup);
+        Assert.Equal("http://localhost/bank-account/create", Navigation.Uri);
         page.Find("input[name=BankAccountName]").Change("Účet z formuláře");
         page.FindAll("button").Single(b => b.TextContent.Contains("Uložit")).Click();
 

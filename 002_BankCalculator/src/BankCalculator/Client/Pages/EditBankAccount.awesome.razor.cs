@@ -10,6 +10,8 @@ using BankCalculator.Shared.DTOs.BankAccount;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Components;
 
+using Radzen.Blazor;
+
 namespace BankCalculator.Client.Pages;
 
 [Authorize]
@@ -30,6 +32,8 @@ public partial class EditBankAccount
     private CreateOrUpdateBankAccountDto bankAccount;
 
     private bool loading = true;
+
+    private RadzenTemplateForm<CreateOrUpdateBankAccountDto> form;
 
     /// <summary>
     /// Banks are fetched before anything else because the create branch takes its default bank from
@@ -99,6 +103,13 @@ public partial class EditBankAccount
     /// </summary>
     private async Task Save()
     {
+        // The button is outside the form, so the form's validators run here; while one fails,
+        // nothing is sent.
+        if (!form.EditContext.Validate())
+        {
+            return;
+        }
+
         if (BankAccountId.HasValue)
         {
             await HttpService.Put<BankAccountDetailDto>($"BankAccount/{BankAccountId.Value}", bankAccount);

@@ -80,6 +80,8 @@ namespace BankCalculator.Client.Pages
                         // binds directly to this component's bankAccount field, so edits write
                         // straight into the DTO that Save sends.
                         __builder2.OpenComponent<RadzenTemplateForm<CreateOrUpdateBankAccountDto>>(11);
+                        // Data gives the form the EditContext that the validators below run in.
+                        __builder2.AddAttribute(425, "Data", global::Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<CreateOrUpdateBankAccountDto>(bankAccount));
                         __builder2.AddAttribute(12, "ChildContent", (RenderFragment<EditContext>)((context) => (__builder3) =>
                         {
                             // This is the upper bound for the interest rate, in percent. The rate
@@ -88,6 +90,8 @@ namespace BankCalculator.Client.Pages
                             // All five tabs sit inside the one form. Fields on every tab feed the
                             // same bankAccount object and are saved together.
                             __builder3.OpenComponent<RadzenTabs>(13);
+                            // Every tab stays rendered, so the name's validators run whichever tab is open.
+                            __builder3.AddAttribute(427, "RenderMode", global::Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<Radzen.TabRenderMode>(Radzen.TabRenderMode.Client));
                             __builder3.AddAttribute(14, "Tabs", (RenderFragment)((__builder4) =>
                             {
                                 // The general tab holds the name, bank, account type, interest
@@ -740,6 +744,7 @@ namespace BankCalculator.Client.Pages
                             __builder3.CloseComponent();
                         }
                         ));
+                        __builder2.AddComponentReferenceCapture(426, (__value) => { form = (RadzenTemplateForm<CreateOrUpdateBankAccountDto>)__value; });
                         __builder2.CloseComponent();
                         // Only whitespace between the form and the button row. Changing it alters
                         // text nodes, not layout logic.
@@ -750,7 +755,7 @@ namespace BankCalculator.Client.Pages
                         __builder2.AddAttribute(418, "class", "col-md-12 d-flex align-items-end justify-content-center");
                         __builder2.AddAttribute(419, "style", "margin-top: 16px;");
                         // The save button sits inside the card but after the form's closing
-                        // component.
+                        // component, so it does not submit the form: Save runs its validators.
                         __builder2.OpenComponent<RadzenButton>(420);
                         // Declared as a submit button.
                         __builder2.AddAttribute(421, "ButtonType", global::Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<Radzen.ButtonType>(Radzen.ButtonType.Submit));

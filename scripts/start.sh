@@ -5,4 +5,4 @@
 set -euo pipefail
 cd "$(dirname "$0")/.."
 bash scripts/services.sh
-ASPNETCORE_ENVIRONMENT=Development exec dotnet run --project 001_BankCalculatorAPI/src --urls http://127.0.0.1:5000
+ASPNETCORE_ENVIRONMENT=Development exec dotnet run --project BankCalculator.API --urls http://127.0.0.1:5000

@@ -79,8 +79,8 @@ internal class Program
             // When "UseInMemoryDatabase" is true, the in-memory store named "bank" is used.
             // Otherwise MySQL is used with the "Dev" connection string, and AutoDetect contacts
             // that server to read its version, so the server must be reachable.
-            var dev = builder.Configuration.GetValue<bool>("UseInMemoryDatabase");
-            if (dev)
+            var useInMemoryDatabase = builder.Configuration.GetValue<bool>("UseInMemoryDatabase");
+            if (useInMemoryDatabase)
             {
                 options.UseInMemoryDatabase("bank");
             }

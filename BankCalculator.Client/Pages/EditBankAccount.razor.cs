@@ -86,7 +86,7 @@ namespace BankCalculator.Client.Pages
                         {
                             // This is the upper bound for the interest rate, in percent. The rate
                             // input therefore accepts 0 through 100, where 100 means 100 %.
-                            var value = 100;
+                            var maxInterestRate = 100;
                             // All five tabs sit inside the one form. Fields on every tab feed the
                             // same bankAccount object and are saved together.
                             __builder3.OpenComponent<RadzenTabs>(13);
@@ -233,7 +233,7 @@ namespace BankCalculator.Client.Pages
                                     __builder5.AddAttribute(92, "Min", global::Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<System.Nullable<System.Decimal>>(0m));
                                     // The int 100 is widened to decimal? for the Max parameter.
                                     // Changing it here changes the allowed ceiling of the rate.
-                                    __builder5.AddAttribute(93, "Max", global::Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<System.Nullable<System.Decimal>>(value));
+                                    __builder5.AddAttribute(93, "Max", global::Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<System.Nullable<System.Decimal>>(maxInterestRate));
                                     // The spin buttons move the rate in hundredths of a percent,
                                     // e.g. 1.25 to 1.26. This matches the two decimals the format
                                     // shows.

@@ -31,11 +31,11 @@ public class WeightedSumMethod<TVariantIdentifier> : DecisionMethodBase<TVariant
 
             foreach (var criterion in variantMatrix.Criteria)
             {
-                double tmp = variant.GetCriterionValue(criterion) - bazalVariant.GetCriterionValue(criterion);
-                double tmp2 = idealVariant.GetCriterionValue(criterion) - bazalVariant.GetCriterionValue(criterion);
+                double distanceFromBazal = variant.GetCriterionValue(criterion) - bazalVariant.GetCriterionValue(criterion);
+                double idealDistanceFromBazal = idealVariant.GetCriterionValue(criterion) - bazalVariant.GetCriterionValue(criterion);
                 // Example: bazal 2, ideal 10, value 6 gives r = 0.5. If the ideal equals the
                 // bazal, this divides by zero; callers remove such criteria first.
-                double r = tmp / tmp2;
+                double r = distanceFromBazal / idealDistanceFromBazal;
 
                 // Only the clone stores r; the clone is never returned.
                 normalizedVariantMatrix.SetCriterionValue(variant, criterion, Math.Round(r, _floatingPointDigits));

@@ -52,12 +52,12 @@ namespace DecisionMakingSystem.DesicionMakingMethods
                     }
 
                     // A value equal to the ideal counts as 1, also where the ideal is zero.
-                    var calculatedCriterionValue = currentVariantCriterionValue == idealVariantCriterionValue ? 1 : Math.Round(currentVariantCriterionValue / idealVariantCriterionValue, 5);
+                    var calculatedCriterionValue = currentVariantCriterionValue == idealVariantCriterionValue ? 1 : Math.Round(currentVariantCriterionValue / idealVariantCriterionValue, _floatingPointDigits);
                     matrixCopy.SetCriterionValue(variant, criterion, calculatedCriterionValue);
                     summation += calculatedCriterionValue * criterion.Weight;
                 }
 
-                variantValues.Add(new VariantValue<TVariantIdentifier>(variant, Math.Round(summation, 5)));
+                variantValues.Add(new VariantValue<TVariantIdentifier>(variant, Math.Round(summation, _floatingPointDigits)));
             }
 
             // A higher weighted sum ranks better.

@@ -26,9 +26,6 @@ namespace DecisionMakingSystem.DesicionMakingMethods
 
             var variantValues = new List<VariantValue<TVariantIdentifier>>();
             var idealVariant = variantMatrix.GetIdealVariant();
-            // The copy receives the normalised values; it is not returned and does not affect the
-            // result.
-            var matrixCopy = variantMatrix.Clone();
             foreach (var variant in variantMatrix.Variants)
             {
                 double summation = 0;
@@ -53,7 +50,6 @@ namespace DecisionMakingSystem.DesicionMakingMethods
 
                     // A value equal to the ideal counts as 1, also where the ideal is zero.
                     var calculatedCriterionValue = currentVariantCriterionValue == idealVariantCriterionValue ? 1 : Math.Round(currentVariantCriterionValue / idealVariantCriterionValue, _floatingPointDigits);
-                    matrixCopy.SetCriterionValue(variant, criterion, calculatedCriterionValue);
                     summation += calculatedCriterionValue * criterion.Weight;
                 }
 

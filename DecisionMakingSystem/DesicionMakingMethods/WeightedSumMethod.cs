@@ -23,7 +23,6 @@ public class WeightedSumMethod<TVariantIdentifier> : DecisionMethodBase<TVariant
         var evaluations = new List<VariantValue<TVariantIdentifier>>();
         var idealVariant = variantMatrix.GetIdealVariant();
         var bazalVariant = variantMatrix.GetBazalVariant();
-        var normalizedVariantMatrix = variantMatrix.Clone();
 
         foreach (var variant in variantMatrix.Variants)
         {
@@ -37,8 +36,6 @@ public class WeightedSumMethod<TVariantIdentifier> : DecisionMethodBase<TVariant
                 // bazal, this divides by zero; callers remove such criteria first.
                 double r = distanceFromBazal / idealDistanceFromBazal;
 
-                // Only the clone stores r; the clone is never returned.
-                normalizedVariantMatrix.SetCriterionValue(variant, criterion, Math.Round(r, _floatingPointDigits));
                 // u accumulates unrounded r values; only the total is rounded.
                 u += r * criterion.Weight;
             }

@@ -64,7 +64,7 @@ namespace DecisionMakingSystem.WeightsCalculation
                 var criterion = matrixRowSumItem.Key;
                 // Normalises by the total so the weights add up to 1, and sets them on the
                 // criterion objects the caller passed in.
-                criterion.Weight = Convert.ToDouble(matrixRowSumItem.Value) / Convert.ToDouble(valueSum);
+                criterion.Weight = matrixRowSumItem.Value / valueSum;
 
                 result.Add(criterion);
             }

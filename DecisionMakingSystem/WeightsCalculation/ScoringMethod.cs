@@ -59,9 +59,8 @@ namespace DecisionMakingSystem.WeightsCalculation
 
             foreach (var criterion in this._criterionScores.Keys)
             {
-                var weight = Convert.ToDouble(this._criterionScores[criterion]) / Convert.ToDouble(sumOfCriterionScores);
                 // Changes the caller's criterion object in place.
-                criterion.Weight = weight;
+                criterion.Weight = Convert.ToDouble(this._criterionScores[criterion]) / sumOfCriterionScores;
                 result.Add(criterion);
             }
 

@@ -118,8 +118,7 @@ namespace BankCalculator.API.Common
 
             // Nested fee objects are dereferenced directly, so the account's fee groups must be
             // populated before this is called.
-            var value = valueFunction.Compile().Invoke(bankAccount);
-            return value;
+            return valueFunction.Compile().Invoke(bankAccount);
         }
 
         /// <summary>
@@ -134,8 +133,7 @@ namespace BankCalculator.API.Common
                 return 1;
             }
 
-            var value = ratingFunction.Compile().Invoke(ratings);
-            return value;
+            return ratingFunction.Compile().Invoke(ratings);
         }
 
         /// <summary>

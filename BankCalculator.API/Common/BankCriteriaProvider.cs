@@ -55,8 +55,7 @@ namespace BankCalculator.API.Common
 
             // The expression is compiled again on each call, so the value always reflects the bank
             // passed in.
-            var value = valueFunction.Compile().Invoke(bank);
-            return value;
+            return valueFunction.Compile().Invoke(bank);
         }
 
         /// <summary>

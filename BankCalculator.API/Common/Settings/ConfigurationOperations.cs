@@ -17,9 +17,8 @@ namespace BankCalculator.API.Common.Settings
         public static Configuration ReadConfiguration()
 		{
             var fileContent = File.ReadAllText(FileName);
-            var configuration = JsonConvert.DeserializeObject<Configuration>(fileContent);
 
-            return configuration;
+            return JsonConvert.DeserializeObject<Configuration>(fileContent);
         }
 
         /// <summary>

@@ -48,7 +48,7 @@ namespace BankCalculator.API.Service.Impl
             VariantMatrix<BankAccount> variantMatrix = new();
             variantMatrix.AddCriteria(bankAccountsCriteria);
             variantMatrix.AddVariants(variants);
-            DecisionMethodType decisionMethodType = Common.Settings.ConfigurationOperations.ReadConfiguration().DecisionAnalysis.DecisionMethodType;
+            DecisionMethodType decisionMethodType = ConfigurationOperations.ReadConfiguration().DecisionAnalysis.DecisionMethodType;
             List<RankedVariant<BankAccount>> result = DecisionMethodProcessor<BankAccount>.Process(variantMatrix, decisionMethodType);
             _logger.LogInformation("Decision result: {@DecisionResult}", result);
 
@@ -191,8 +191,7 @@ namespace BankCalculator.API.Service.Impl
             foreach (RankedVariant<int> rankedBank in result)
             {
                 Bank bank = banks.Find(b => b.Id == rankedBank.Variant.Identifier);
-                double index = rankedBank.Evaluation;
-                res.Add(new KeyValuePair<Bank, double>(bank, index));
+                res.Add(new KeyValuePair<Bank, double>(bank, rankedBank.Evaluation));
             }
             return res;
         }

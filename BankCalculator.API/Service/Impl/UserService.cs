@@ -93,13 +93,11 @@ namespace BankCalculator.API.Service.Impl
 
         public Response<bool> SendPasswordResetEmail(string email)
         {
-            bool res = false;
-
             User user = _unitOfWork.UserRepository.GetByEmail(email);
 
             if (user == null)
             {
-                return new Response<bool>(res);
+                return new Response<bool>(false);
             }
 
             string passwordResetToken = GetPasswordResetToken();
@@ -135,8 +133,7 @@ namespace BankCalculator.API.Service.Impl
             try
             {
                 smtpClient.Send(message);
-                res = true;
-                return new Response<bool>(res);
+                return new Response<bool>(true);
             }
             catch (Exception e)
             {
@@ -163,7 +160,7 @@ namespace BankCalculator.API.Service.Impl
                 return new Response<User>(new InvalidOperationException("Password reset token has expired."));
             }
 
-            user.Password = BankCalculator.API.Common.SecurityUtil.HashPassword(password);
+            user.Password = SecurityUtil.HashPassword(password);
             user.PasswordResetToken = null;
             user.PasswordResetTokenExpiration = null;
             _unitOfWork.UserRepository.Modify(user);
@@ -190,9 +187,7 @@ namespace BankCalculator.API.Service.Impl
             StringBuilder builder = new(64);
             for (int i = 0; i < 64; i++)
             {
-                int idx = RandomNumberGenerator.GetInt32(0, alphabet.Length);
-                char c = alphabet[idx];
-                builder.Append(c);
+                builder.Append(alphabet[RandomNumberGenerator.GetInt32(0, alphabet.Length)]);
             }
             return builder.ToString();
         }
@@ -207,7 +202,7 @@ namespace BankCalculator.API.Service.Impl
                 Subject = new ClaimsIdentity(new[]
                 {
                     new Claim("id", user.Id.ToString()),
-                    new Claim("email", user.Email.ToString()),
+                    new Claim("email", user.Email),
                 }),
                 Expires = expiration,
                 SigningCredentials = new SigningCredentials(new SymmetricSecurityKey(key), SecurityAlgorithms.HmacSha256Signature)

@@ -11,8 +11,7 @@ namespace BankCalculator.Client.Extensions
 		{
 			var uri = new Uri(navigationManager.Uri);
 			// Parses the query of the current absolute URI; values come back URL-decoded.
-			var queryString = HttpUtility.ParseQueryString(uri.Query);
-			return queryString;
+			return HttpUtility.ParseQueryString(uri.Query);
 		}
 
 		/// <summary>

@@ -82,7 +82,7 @@ public class BankAccountDetail : ComponentBase
         builder.OpenComponent<RadzenDataGrid<BankAccountFeeInfo>>(22);
         // _fees is assigned after the detail DTO, but both are set before the first non-spinner
         // render, so the grid never sees a null list.
-        builder.AddAttribute(23, "Data", (IEnumerable<BankAccountFeeInfo>)_fees);
+        builder.AddAttribute(23, "Data", _fees);
         builder.AddAttribute(24, "AllowPaging", true);
         builder.AddAttribute(25, "PageSize", 10);
         builder.AddAttribute(26, "AllowSorting", true);
@@ -113,10 +113,9 @@ public class BankAccountDetail : ComponentBase
     {
         base.OnInitialized();
 
-        // GetFromJsonAsync throws on a non-success status, and a JSON null body leaves dto null,
-        // which breaks the next lines.
-        var dto = await HttpClient.GetFromJsonAsync<BankAccountDetailDto>($"BankAccount/{BankAccountId}");
-        _bankAccountDetail = dto;
+        // GetFromJsonAsync throws on a non-success status, and a JSON null body leaves the detail
+        // null, which breaks the next lines.
+        _bankAccountDetail = await HttpClient.GetFromJsonAsync<BankAccountDetailDto>($"BankAccount/{BankAccountId}");
 
         var internetbanking = _bankAccountDetail.HasInternetbanking ? "Ano" : "Ne";
         // F2 always shows two decimals, so 1.5 becomes "1.50 %", using the current culture's

@@ -59,7 +59,7 @@ public class BankAccounts : ComponentBase
         builder.AddMarkupContent(12, "\r\n    ");
 
         builder.OpenComponent<RadzenDataGrid<BankAccountDetailDto>>(13);
-        builder.AddAttribute(14, "Data", (IEnumerable<BankAccountDetailDto>)_bankAccounts);
+        builder.AddAttribute(14, "Data", _bankAccounts);
         builder.AddAttribute(15, "PageSize", 15);
         builder.AddAttribute(16, "ShowMultiColumnSortingIndex", true);
         builder.AddAttribute(17, "AllowPaging", true);
@@ -143,8 +143,7 @@ public class BankAccounts : ComponentBase
         // either way.
         base.OnInitialized();
 
-        var dto = await HttpClient.GetFromJsonAsync<List<BankAccountDetailDto>>("BankAccount");
-        _bankAccounts = dto;
+        _bankAccounts = await HttpClient.GetFromJsonAsync<List<BankAccountDetailDto>>("BankAccount");
     }
 
     private void RowSelect(BankAccountDetailDto bankAccountDetail) {

@@ -48,7 +48,7 @@ public partial class EditBankAccount
             // The detail DTO is copied field by field into the create/update shape, which takes a
             // plain BankId instead of the nested Bank. The fee objects are assigned as the same
             // references the detail DTO holds.
-            var bankAccountDto = (await HttpService.Get<BankAccountDetailDto>($"BankAccount/{BankAccountId}"));
+            var bankAccountDto = await HttpService.Get<BankAccountDetailDto>($"BankAccount/{BankAccountId}");
 
             // Every fee object copied here must be non-null, because the markup reads their
             // properties as soon as loading is cleared.
